@@ -363,7 +363,7 @@ public class GlobalFunc
 
         if (nRemainSec > 0)
         {
-            TimeSpan tsRemain = new TimeSpan(0, 0, (int)nRemainSec);
+            TimeSpan tsRemain = TimeSpan.FromSeconds(nRemainSec);
             dtNew = dtNew + tsRemain;
         }
 

@@ -1,0 +1,11 @@
+/// <summary>
+/// The third-party platform account the player signed in with.
+/// </summary>
+public class ThirdData
+{
+    public static string m_AccountId = string.Empty;
+    public static string m_AccountName = string.Empty;
+    public static string m_Pid = string.Empty;
+    public static string m_Puid = string.Empty;
+    public static string m_ServerId = string.Empty;
+}

@@ -1,0 +1,21 @@
+public enum UIFlag
+{
+    UI_None,
+    UI_TipsBox,
+    UI_InfoCard,
+    UI_Reward,
+    UI_RewardLevUp,
+    UI_Activity,
+    UI_ActivityCenter,
+    UI_AllGameSetting,
+    UI_DanceGroupHall,
+    UI_FirstRecharge,
+    UI_Friend,
+    UI_Lobby,
+    UI_LuckDraw,
+    UI_Mall,
+    UI_Puzzle,
+    UI_SwitchLine,
+    UI_Welfare,
+    UI_World,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// What a window is shown with.
+/// </summary>
+public class WndData
+{
+    public object ExData = null;
+}
