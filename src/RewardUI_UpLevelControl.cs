@@ -49,7 +49,7 @@ public class RewardUI_UpLevelControl : NetMonoBehaviour
             {
                 if (LevelUpRewardData.IsNeedShowRewardWnd)
                 {
-                    this.UIMgr.ShowUISync(UIFlag.UI_RewardLevUp, null);
+                    UIMgr.ShowUISync(UIFlag.UI_RewardLevUp, null);
                 }
             }
             else
@@ -87,7 +87,7 @@ public class RewardUI_UpLevelControl : NetMonoBehaviour
         m_HideObject.SetActive(false);
         if (LevelUpRewardData.IsNeedShowRewardWnd)
         {
-            this.UIMgr.ShowUISync(UIFlag.UI_RewardLevUp, null);
+            UIMgr.ShowUISync(UIFlag.UI_RewardLevUp, null);
         }
         LevelUpRewardData.m_IsLevUpEffectPlaying = false;
     }

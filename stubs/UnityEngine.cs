@@ -51,7 +51,7 @@ namespace UnityEngine
 			}
 			copy.name = source.name + "(Clone)";
 			copy.transform.position = position;
-			copy.transform.localRotation = rotation;
+			copy.transform.rotation = rotation;
 			if (copy.activeInHierarchy)
 			{
 				Host.Activate(copy);
@@ -69,6 +69,7 @@ namespace UnityEngine
 			ct.localRotation = st.localRotation;
 			ct.localScale = st.localScale;
 			ct.position = st.position;
+			ct.rotation = st.rotation;
 			map[source] = copy;
 			map[st] = ct;
 			foreach (Component c in source.m_Components)
@@ -137,13 +138,19 @@ namespace UnityEngine
 			}
 		}
 
-		public static void DontDestroyOnLoad(Object target) { }
+		/// <summary>Keeps the object when the host loads a new scene (Host.Clear).</summary>
+		public static void DontDestroyOnLoad(Object target)
+		{
+			GameObject go = target as GameObject ?? ((Component)target).gameObject;
+			go.m_Kept = true;
+		}
 	}
 
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> m_Components = new List<Component>();
 		internal bool m_Active = true;
+		internal bool m_Kept;
 		readonly Transform m_Transform;
 
 		public GameObject() : this("New Game Object") { }
@@ -241,6 +248,7 @@ namespace UnityEngine
 		public Vector3 localScale = Vector3.one;
 		public Vector3 position;
 		public Vector3 localPosition;
+		public Quaternion rotation = Quaternion.identity;
 		public Quaternion localRotation = Quaternion.identity;
 
 		public Transform parent
@@ -338,11 +346,14 @@ namespace UnityEngine
 
 		public static float DeltaTime = 1f / 60f;
 
-		/// <summary>Destroys every live behaviour and resets the clock, for a fresh scene.</summary>
+		/// <summary>
+		/// Loads a new, empty scene: destroys every live behaviour but those kept with
+		/// DontDestroyOnLoad, and resets the clock.
+		/// </summary>
 		public static void Clear()
 		{
-			foreach (MonoBehaviour mb in s_Live) mb.m_Destroyed = true;
-			s_Live.Clear();
+			foreach (MonoBehaviour mb in s_Live) mb.m_Destroyed |= !mb.gameObject.m_Kept;
+			s_Live.RemoveAll(mb => mb.m_Destroyed);
 			Time.frameCount = 0;
 			Time.time = 0;
 		}

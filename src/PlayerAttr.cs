@@ -1,0 +1,4 @@
+public class PlayerAttr
+{
+    public ushort Level;
+}
