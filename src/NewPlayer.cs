@@ -6,4 +6,18 @@ public class NewPlayer
     public static NewPlayer MainPlayer = null;
 
     public PlayerAttr RoleAttr = new PlayerAttr();
+
+    private int m_ClothEffectLevel = -1;
+    public int ClothEffectLevel
+    {
+        get { return m_ClothEffectLevel; }
+    }
+
+    /// <summary>
+    /// Shows the clothes again at the cloth quality of the settings.
+    /// </summary>
+    public void ChangeClothEffect()
+    {
+        m_ClothEffectLevel = PlayerSetting.ClothEffectLevel;
+    }
 }

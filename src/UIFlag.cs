@@ -16,6 +16,7 @@ public enum UIFlag
     UI_Mall,
     UI_Puzzle,
     UI_SwitchLine,
+    UI_TaikoSetting,
     UI_Welfare,
     UI_World,
 }

@@ -1,0 +1,16 @@
+/// <summary>
+/// The guide that teaches a song mode.
+/// </summary>
+public class ModeGuideBase
+{
+    private SongMode m_Mode;
+    public SongMode Mode
+    {
+        get { return m_Mode; }
+    }
+
+    public ModeGuideBase(SongMode mode)
+    {
+        m_Mode = mode;
+    }
+}

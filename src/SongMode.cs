@@ -1,0 +1,8 @@
+public enum SongMode
+{
+    None,
+    Taiko,
+    Tradition,
+    Osu,
+    Dance,
+}
