@@ -1,6 +1,15 @@
 using UnityEngine;
 
 /// <summary>
+/// A group of places in the scene where players stand.
+/// </summary>
+[System.Serializable]
+public class StandPlayerPosition
+{
+    public Transform[] m_PlayerPosition;
+}
+
+/// <summary>
 /// The loaded scene: its camera, its scenery and the places where players stand.
 /// </summary>
 public class CSceneBehaviour : MonoBehaviour
@@ -11,6 +20,7 @@ public class CSceneBehaviour : MonoBehaviour
     private GameObject m_Scenery;
 
     public CameraControl CameraControl;
+    public StandPlayerPosition[] StandPlayerPosition;
 
     void Awake()
     {

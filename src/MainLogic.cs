@@ -3,6 +3,8 @@ using UnityEngine;
 
 public class MainLogic
 {
+    public static bool FirstEnterWorld = true;
+
     /// <summary>
     /// The guide being played, and where to come back to after it (null: nowhere).
     /// </summary>

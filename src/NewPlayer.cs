@@ -6,6 +6,7 @@ public class NewPlayer
     public static NewPlayer MainPlayer = null;
 
     public PlayerAttr RoleAttr = new PlayerAttr();
+    public RoleItem RoleItem = new RoleItem();
 
     private int m_ClothEffectLevel = -1;
     public int ClothEffectLevel

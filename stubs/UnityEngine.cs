@@ -168,6 +168,7 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return m_Transform; } }
+		public GameObject gameObject { get { return this; } }
 		public int layer { get; set; }
 		public bool activeSelf { get { return m_Active; } }
 

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The small chat window: shows the chat's recent lines.
+/// </summary>
+public class ChatUI_SmallChatRecord : MonoBehaviour
+{
+    public static List<string> s_Records = new List<string>();
+
+    [SerializeField]
+    private UILabel m_Label;
+
+    public void RefreshSmallWindowList()
+    {
+        m_Label.text = string.Join("\n", s_Records);
+    }
+}

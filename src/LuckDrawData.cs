@@ -1,0 +1,4 @@
+public class LuckDrawData
+{
+    public static int m_FreeChance = 0;     // 免费抽奖次数
+}

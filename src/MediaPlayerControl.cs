@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// The music player widget.
+/// </summary>
+public class MediaPlayerControl : DockedWidget<MediaPlayerControl>
+{
+    public static void AttachMedia(Transform dock)
+    {
+        Attach(dock);
+    }
+
+    public static void DettachMedia()
+    {
+        Dettach();
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// The mailbox button widget.
+/// </summary>
+public class MsgBoxUI_BoxCtrl : DockedWidget<MsgBoxUI_BoxCtrl>
+{
+    public static void AttachMsgBox(Transform dock)
+    {
+        Attach(dock);
+    }
+
+    public static void DettachMsgBox()
+    {
+        Dettach();
+    }
+}

@@ -1,0 +1,18 @@
+/// <summary>
+/// A welfare as the server reports it.
+/// </summary>
+public class Welfare : IWelfare
+{
+    public bool m_IsOpen = false;
+    public bool m_HasReward = false;
+
+    public bool IsOpening()
+    {
+        return m_IsOpen;
+    }
+
+    public bool GetState()
+    {
+        return m_HasReward;
+    }
+}
