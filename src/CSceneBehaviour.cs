@@ -1,15 +1,6 @@
 using UnityEngine;
 
 /// <summary>
-/// A group of places in the scene where players stand.
-/// </summary>
-[System.Serializable]
-public class StandPlayerPosition
-{
-    public Transform[] m_PlayerPosition;
-}
-
-/// <summary>
 /// The loaded scene: its camera, its scenery and the places where players stand.
 /// </summary>
 public class CSceneBehaviour : MonoBehaviour

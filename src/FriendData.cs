@@ -7,15 +7,6 @@ public enum FriendType
     NearPlayerList,
 }
 
-public class NearbyPlayer
-{
-    public string m_strRoleName;
-    public byte m_nSex;
-    public uint m_nRoleID;
-    public float m_fX;
-    public float m_fY;
-}
-
 public class FriendData
 {
     public static List<NearbyPlayer> m_nearbyPlayerList = new List<NearbyPlayer>();

@@ -1,8 +1,3 @@
-public class PlayerCardInfo
-{
-    public uint m_nRoleID;
-}
-
 /// <summary>
 /// Another player's card; role id 0 when that player is offline.
 /// </summary>

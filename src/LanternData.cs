@@ -1,19 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 
-public class LanternPieceInfo
-{
-    public string m_PieceAtlasName;
-    public string m_PieceIconName;
-    public string m_PieceName;
-}
-
-public class LanternPieceRewardInfo
-{
-    public int m_PieceIndex;
-    public uint m_PieceCount;
-}
-
 /// <summary>
 /// The magic lantern's data, read from MagicLamp.bytes: the star dust's name ("StarDust" and the
 /// name) and the pieces (index, atlas, icon, name), tab-separated.

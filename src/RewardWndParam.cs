@@ -46,19 +46,6 @@ public enum Money_Type
     MBbind,     // 绑定点券
 }
 
-public class RewardItemElem
-{
-    public ushort m_nItemID;
-    public ushort m_nCount;
-    public int m_nMatune;
-}
-
-public class RewardMoneyElem
-{
-    public Money_Type m_nCurrencyType;
-    public uint m_nAmount;
-}
-
 /// <summary>
 /// What the reward window shows: its type picks the texts, m_str fills them in.
 /// </summary>

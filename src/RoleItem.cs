@@ -1,11 +1,5 @@
 using System.Collections.Generic;
 
-public class CItemBase
-{
-    public ushort m_nItemID;
-    public uint Count;
-}
-
 /// <summary>
 /// The items the player holds.
 /// </summary>

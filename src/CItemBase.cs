@@ -1,0 +1,5 @@
+public class CItemBase
+{
+    public ushort m_nItemID;
+    public uint Count;
+}

@@ -1,0 +1,5 @@
+public enum GameMsg_S2C
+{
+    MSG_OPTIONSETTINGSUC = 1402,
+    MSG_OPTIONSETTINGFAIL,
+}

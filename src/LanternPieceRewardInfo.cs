@@ -1,0 +1,5 @@
+public class LanternPieceRewardInfo
+{
+    public int m_PieceIndex;
+    public uint m_PieceCount;
+}

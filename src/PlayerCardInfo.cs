@@ -1,0 +1,4 @@
+public class PlayerCardInfo
+{
+    public uint m_nRoleID;
+}

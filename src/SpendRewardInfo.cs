@@ -1,0 +1,5 @@
+public class SpendRewardInfo
+{
+    public uint m_nTarget;
+    public bool m_bAlreadyGet;
+}
