@@ -4,6 +4,5 @@
 public class CModelInfo
 {
     public byte m_nModeID;
-    public string m_strName;
     public string m_strChooseMusicIcon;
 }

@@ -3,7 +3,6 @@ using UnityEngine;
 
 public enum FriendType
 {
-    FriendList,
     NearPlayerList,
 }
 

@@ -3,7 +3,6 @@ using UnityEngine;
 public enum GuideArrowDir
 {
     T2B,    // 从上往下指
-    B2T,
 }
 
 /// <summary>

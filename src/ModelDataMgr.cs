@@ -23,7 +23,6 @@ namespace StaticData
                         string[] cols = line.Split('\t');
                         CModelInfo info = new CModelInfo();
                         info.m_nModeID = byte.Parse(cols[0]);
-                        info.m_strName = cols[1];
                         info.m_strChooseMusicIcon = cols[2];
                         s_Models[info.m_nModeID] = info;
                     }
