@@ -345,7 +345,7 @@ namespace UnityEngine
 	{
 		static readonly List<MonoBehaviour> s_Live = new List<MonoBehaviour>();
 
-		public static float DeltaTime = 1f / 60f;
+		const float DeltaTime = 1f / 60f;
 
 		/// <summary>
 		/// Loads a new, empty scene: destroys every live behaviour but those kept with
@@ -483,7 +483,6 @@ namespace UnityEngine
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
-		public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
 	}
 
 	public struct Quaternion
