@@ -255,9 +255,8 @@ public class UIGameSetting_Control : NetMonoBehaviour
                     {
                         if (PlayerSetting.m_SomePlayerSetting.ContainsKey((byte)GameSettingType.AcceptInviteRoom))
                         {
-                            // Only the checkbox is updated here. The stored value in
-                            // m_SomePlayerSetting is not written.
                             m_chkAcceptInviteRoom.CheckedInstantly = (msgData.m_bState == 0 ? false : true);
+                            PlayerSetting.m_SomePlayerSetting[(byte)GameSettingType.AcceptInviteRoom] = msgData.m_bState;
                         }
                     }
                     break;
@@ -266,6 +265,7 @@ public class UIGameSetting_Control : NetMonoBehaviour
                         if (PlayerSetting.m_SomePlayerSetting.ContainsKey((byte)GameSettingType.LBS))
                         {
                             m_chkOpenLBS.CheckedInstantly = (msgData.m_bState == 0 ? false : true);
+                            PlayerSetting.m_SomePlayerSetting[(byte)GameSettingType.LBS] = msgData.m_bState;
                         }
                     }
                     break;

@@ -123,13 +123,13 @@ public class WorldUI_Control : UIWnd
 
 	    Messenger<bool>.AddListener("Feedback",ShowFeedbackMark);
 	    m_FeedBack.gameObject.SetActive(GameSettingData.IsShowFeedback);
+        // The arrow can come either from this message or from the end of InitToShow, so
+        // ShowNewGuideArrow has to be safe to call twice.
+        Messenger.AddListener("NewGuide_ShowGuideArrow", ShowNewGuideArrow);
         // Started on MainGame rather than on this window. InitToShow hides this window through
         // UIMgr.HideUI, and a coroutine owned by a deactivated GameObject would stop at that
         // point.
         MainGame.maingame.StartCoroutine(InitToShow());
-        // The arrow can come either from this message or from the end of InitToShow, so
-        // ShowNewGuideArrow has to be safe to call twice.
-        Messenger.AddListener("NewGuide_ShowGuideArrow", ShowNewGuideArrow);
 		//是显示福利按钮
 		m_WelfareButton.gameObject.SetActive(!StaticData.SysMgr.GetFunctionState(FunctionSwitch.HideForIos));
 	}

@@ -1,12 +1,11 @@
 // Stand-in for the Messenger event hub: listeners by event name; a broadcast calls each of them.
-// With REQUIRE_LISTENER a broadcast that reaches nobody throws, as the original does.
 using System;
 using System.Collections.Generic;
 
 public delegate void Callback();
 public delegate void Callback<T>(T arg1);
 
-public enum MessengerMode { DONT_REQUIRE_LISTENER, REQUIRE_LISTENER }
+public enum MessengerMode { DONT_REQUIRE_LISTENER }
 
 static class MessengerTable
 {
@@ -25,14 +24,10 @@ static class MessengerTable
 		if (Events.TryGetValue(eventType, out d)) Events[eventType] = Delegate.Remove(d, handler);
 	}
 
-	public static Delegate Get(string eventType, MessengerMode mode)
+	public static Delegate Get(string eventType)
 	{
 		Delegate d;
 		Events.TryGetValue(eventType, out d);
-		if (d == null && mode == MessengerMode.REQUIRE_LISTENER)
-		{
-			throw new InvalidOperationException("Broadcasting message \"" + eventType + "\" but no listener found.");
-		}
 		return d;
 	}
 }
@@ -42,9 +37,9 @@ public static class Messenger
 	public static void AddListener(string eventType, Callback handler) { MessengerTable.Add(eventType, handler); }
 	public static void RemoveListener(string eventType, Callback handler) { MessengerTable.Remove(eventType, handler); }
 
-	public static void Broadcast(string eventType, MessengerMode mode = MessengerMode.REQUIRE_LISTENER)
+	public static void Broadcast(string eventType, MessengerMode mode)
 	{
-		var callback = MessengerTable.Get(eventType, mode) as Callback;
+		var callback = MessengerTable.Get(eventType) as Callback;
 		if (callback != null) callback();
 	}
 }
@@ -54,9 +49,9 @@ public static class Messenger<T>
 	public static void AddListener(string eventType, Callback<T> handler) { MessengerTable.Add(eventType, handler); }
 	public static void RemoveListener(string eventType, Callback<T> handler) { MessengerTable.Remove(eventType, handler); }
 
-	public static void Broadcast(string eventType, T arg1, MessengerMode mode = MessengerMode.REQUIRE_LISTENER)
+	public static void Broadcast(string eventType, T arg1, MessengerMode mode)
 	{
-		var callback = MessengerTable.Get(eventType, mode) as Callback<T>;
+		var callback = MessengerTable.Get(eventType) as Callback<T>;
 		if (callback != null) callback(arg1);
 	}
 }

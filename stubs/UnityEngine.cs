@@ -349,10 +349,12 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Loads a new, empty scene: destroys every live behaviour but those kept with
-		/// DontDestroyOnLoad, and resets the clock.
+		/// DontDestroyOnLoad, forgets the Messenger's listeners, as the Messenger does on a scene
+		/// load, and resets the clock.
 		/// </summary>
 		public static void Clear()
 		{
+			MessengerTable.Events.Clear();
 			foreach (MonoBehaviour mb in s_Live) mb.m_Destroyed |= !mb.gameObject.m_Kept;
 			s_Live.RemoveAll(mb => mb.m_Destroyed);
 			Time.frameCount = 0;

@@ -85,6 +85,9 @@ public class SettingTests : SceneTest
 		Assert.Equal(new byte[] { 2, 1 }, GameServer.Last(1401).Body);
 		NetObserver.OnNetMsg(new GameMSG_S2C_OptionSettingFail { m_strErr = "Try later" });
 		Assert.Equal("Try later", tips.text);
+		NetObserver.OnNetMsg(new GameMSG_S2C_OptionSettingSuc { m_nOption = 2, m_bState = 1 });
+		lbs.gameObject.SendMessage("OnClick");
+		Assert.Equal(new byte[] { 2, 0 }, GameServer.Last(1401).Body);
 
 		dropdown.gameObject.GetComponentsInChildren<UIGameSetting_ClothEffectItem>(false)[1].gameObject.SendMessage("OnClick");
 		Assert.Equal(0, PlayerSetting.ClothEffectLevel);
@@ -100,6 +103,7 @@ public class SettingTests : SceneTest
 		StaticData.SysMgr.m_FunctionState[FunctionSwitch.LBS] = false;
 		panel.ShowGameSetting(true);
 		Assert.False(rows[6].activeSelf);
+		Assert.False(room.isChecked);
 	}
 
 	[Fact]

@@ -122,6 +122,7 @@ public class WorldTests : SceneTest
 		Assert.True(m_Others[UIFlag.UI_Activity].gameObject.activeSelf);
 		Assert.NotNull(Sent(GameMsgType.MSG_C2S_GetCheckInfo));
 		Assert.False(MainLogic.FirstEnterWorld);
+		Messenger.Broadcast("NewGuide_ShowGuideArrow", MessengerMode.DONT_REQUIRE_LISTENER);
 		Assert.Null(m_Arrow.transform.parent);
 	}
 
