@@ -1,6 +1,3 @@
-/// <summary>
-/// Opens the activity center on one activity, coming from a window.
-/// </summary>
 public class ActCenWndParam
 {
     public UIFlag m_UiId;

@@ -1,6 +1,3 @@
-/// <summary>
-/// The activities the server has opened.
-/// </summary>
 public class AllActivityData
 {
     public static OnLineTimeInfo m_OnLineTimeInfo = new OnLineTimeInfo();

@@ -1,3 +1,5 @@
+using UnityEngine;
+
 public enum AllSettingType
 {
     GameSetting,
@@ -10,9 +12,9 @@ public enum AllSettingType
 /// </summary>
 public class AllSettingUI_Control : UIWnd
 {
-    [UnityEngine.SerializeField]
+    [SerializeField]
     private UIGameSetting_Control m_GameSetting;
-    [UnityEngine.SerializeField]
+    [SerializeField]
     private UIViewGuide_Ctrl m_ViewGuide;
 
     private AllSettingType m_CurrentType = AllSettingType.GameSetting;

@@ -1,6 +1,3 @@
-/// <summary>
-/// One item of the static item data.
-/// </summary>
 public class CItemInfo
 {
     public ushort m_nItemID;

@@ -1,6 +1,3 @@
-/// <summary>
-/// A song mode's static data.
-/// </summary>
 public class CModelInfo
 {
     public byte m_nModeID;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Moves the scene's camera with the player while enabled.
+/// Holds the scene's camera; a fixed camera turns this component's enabled flag off.
 /// </summary>
 public class CameraControl : MonoBehaviour
 {

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The horn line: shows the last message sent with a horn.
-/// </summary>
 public class ChatUI_HornChatRecord : MonoBehaviour
 {
     public static string s_LastHorn = string.Empty;

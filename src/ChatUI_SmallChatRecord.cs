@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// The small chat window: shows the chat's recent lines.
-/// </summary>
 public class ChatUI_SmallChatRecord : MonoBehaviour
 {
     public static List<string> s_Records = new List<string>();

@@ -6,8 +6,8 @@ public enum GuideArrowDir
 }
 
 /// <summary>
-/// The guide arrow: it stands on its target, pointing in its direction; with a blocked span, the
-/// player may not leave the screen span from start to end.
+/// The guide arrow: it stands on its target and keeps its direction and, when blocking, the
+/// screen span from start to end.
 /// </summary>
 public class GuideArrowControl : DockedWidget<GuideArrowControl>
 {

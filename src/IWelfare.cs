@@ -1,15 +1,6 @@
 public enum EWelfareType
 {
     Checkin,
-    ThemeCheckin,
-    ZeroGiftCheckin,
-    FriendDayCheckin,
-    MonthCheckin,
-    FestivalCheckin,
-    TaskAutoReward,
-    FirstVip,
-    GrowFound,
-    PlatformOneYuan,
     WelfareTypeMax,
 }
 

@@ -11,13 +11,11 @@ namespace StaticData
     /// </summary>
     public class ItemDataMgr
     {
-        private static Dictionary<ushort, CItemInfo> s_Items = null;
-        private static Dictionary<ItemNumerical_Type, CItemInfo> s_NumItems = null;
+        private static Dictionary<ushort, CItemInfo> s_Items = new Dictionary<ushort, CItemInfo>();
+        private static Dictionary<ItemNumerical_Type, CItemInfo> s_NumItems = new Dictionary<ItemNumerical_Type, CItemInfo>();
 
-        private static void Load()
+        static ItemDataMgr()
         {
-            s_Items = new Dictionary<ushort, CItemInfo>();
-            s_NumItems = new Dictionary<ItemNumerical_Type, CItemInfo>();
             foreach (string line in File.ReadAllLines(GlobalValue.s_StaDataDir + GlobalValue.s_SDItemInfo))
             {
                 if (line.Length == 0 || line.StartsWith("#"))
@@ -44,10 +42,6 @@ namespace StaticData
 
         public static CItemInfo GetByID(ushort itemID)
         {
-            if (s_Items == null)
-            {
-                Load();
-            }
             CItemInfo info;
             s_Items.TryGetValue(itemID, out info);
             return info;
@@ -55,10 +49,6 @@ namespace StaticData
 
         public static CItemInfo GetByNumType(ItemNumerical_Type numType)
         {
-            if (s_NumItems == null)
-            {
-                Load();
-            }
             CItemInfo info;
             s_NumItems.TryGetValue(numType, out info);
             return info;

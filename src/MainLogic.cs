@@ -1,5 +1,4 @@
 using System.Collections;
-using UnityEngine;
 
 public class MainLogic
 {
@@ -12,7 +11,8 @@ public class MainLogic
     public static GuideSwitchInfo s_GuideSwitchInfo = null;
 
     /// <summary>
-    /// Leaves the calling window and starts the mode's guide; a mode with no guide changes nothing.
+    /// Hides the calling window and makes the mode's guide the current one, with where to come back
+    /// to; a mode with no guide changes nothing.
     /// </summary>
     public static IEnumerator SwitchToGuide(SongMode mode, bool bComeBack, GuideSwitchInfo switchInfo)
     {
@@ -37,10 +37,6 @@ public class MainLogic
         if (msg.doEncode(buffer))
         {
             GameServer.Receive(msg.m_nMsgID, buffer.ToArray());
-        }
-        else
-        {
-            Debug.LogError("Encode message failed. MsgID : " + msg.m_nMsgID);
         }
     }
 }

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The music player widget.
-/// </summary>
 public class MediaPlayerControl : DockedWidget<MediaPlayerControl>
 {
     public static void AttachMedia(Transform dock)

@@ -1,6 +1,3 @@
-/// <summary>
-/// The guide that teaches a song mode.
-/// </summary>
 public class ModeGuideBase
 {
     private SongMode m_Mode;

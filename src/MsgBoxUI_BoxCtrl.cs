@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The mailbox button widget.
-/// </summary>
 public class MsgBoxUI_BoxCtrl : DockedWidget<MsgBoxUI_BoxCtrl>
 {
     public static void AttachMsgBox(Transform dock)

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Base of the behaviours driven by server messages.
-/// </summary>
 public class NetMonoBehaviour : MonoBehaviour
 {
 }

@@ -4,8 +4,7 @@ using System.Collections.Generic;
 public delegate void NetMsgProcessor(GameMsgBase msg);
 
 /// <summary>
-/// Hands each message from the server to every processor registered for its id. A processor whose
-/// behaviour has been destroyed is dropped.
+/// Hands each message from the server to every processor registered for its id.
 /// </summary>
 public class NetObserver
 {
@@ -23,18 +22,7 @@ public class NetObserver
         NetMsgProcessor processors;
         if (s_Processors.TryGetValue(msg.m_nMsgID, out processors))
         {
-            foreach (NetMsgProcessor processor in processors.GetInvocationList())
-            {
-                UnityEngine.Object owner = processor.Target as UnityEngine.Object;
-                if (owner is object && owner == null)
-                {
-                    s_Processors[msg.m_nMsgID] -= processor;
-                }
-                else
-                {
-                    processor(msg);
-                }
-            }
+            processors(msg);
         }
     }
 }

@@ -15,7 +15,7 @@ public class NewPlayer
     }
 
     /// <summary>
-    /// Shows the clothes again at the cloth quality of the settings.
+    /// Takes the cloth quality from the settings.
     /// </summary>
     public void ChangeClothEffect()
     {

@@ -16,7 +16,7 @@ public class RewardUI_AnimationControl : MonoBehaviour
     private float m_AnimationTime = 2f;
 
     /// <summary>
-    /// mode names the clip the box plays (8 one box, 9 several); the rewards fly out of it.
+    /// Shows the box animation object for its time, then calls finish.
     /// </summary>
     public IEnumerator PlayBoxAnimation(List<RewardItemElem> rewards, int mode, Callback finish)
     {

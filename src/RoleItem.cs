@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 
-/// <summary>
-/// The items the player holds.
-/// </summary>
 public class RoleItem
 {
     public List<CItemBase> m_Items = new List<CItemBase>();

@@ -1,6 +1,3 @@
-/// <summary>
-/// The line (server channel) the player is on.
-/// </summary>
 public class SwitchLineData
 {
     public static int m_CurLineID = 0;

@@ -1,6 +1,3 @@
-/// <summary>
-/// The third-party platform account the player signed in with.
-/// </summary>
 public class ThirdData
 {
     public static string m_AccountId = string.Empty;

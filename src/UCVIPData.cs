@@ -1,6 +1,3 @@
-/// <summary>
-/// The player's VIP level on the UC platform.
-/// </summary>
 public class UCVIPData
 {
     private static UCVIPData s_Instance = null;

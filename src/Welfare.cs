@@ -1,6 +1,3 @@
-/// <summary>
-/// A welfare as the server reports it.
-/// </summary>
 public class Welfare : IWelfare
 {
     public bool m_IsOpen = false;

@@ -1,16 +1,13 @@
 using System.Collections;
 using UnityEngine;
 
-/// <summary>
-/// The world map scene.
-/// </summary>
 public class WorldScene : MonoBehaviour
 {
     [SerializeField]
     private GameObject m_SpecialEffect;
 
     /// <summary>
-    /// Takes the camera into the building, then opens its window.
+    /// Opens the building's window the next frame.
     /// </summary>
     public IEnumerator InBuilding(UIFlag uiID)
     {

@@ -8,7 +8,7 @@ public class UIFont : MonoBehaviour
 	public int dynamicFontSize = 16;
 	public Material material;
 
-	/// <summary>Makes the font draw its glyphs onto the material's texture at run time.</summary>
+	/// <summary>Keeps the material.</summary>
 	public void CreateDynamicFont(Material mat)
 	{
 		material = mat;

@@ -39,7 +39,7 @@ namespace UnityEngine
 		/// </summary>
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
+			var source = (GameObject)original;
 			var map = new Dictionary<object, object>();
 			GameObject copy = CloneTree(source, map);
 			foreach (var pair in map.ToList())
@@ -56,7 +56,7 @@ namespace UnityEngine
 			{
 				Host.Activate(copy);
 			}
-			return original is GameObject ? copy : (Object)map[original];
+			return copy;
 		}
 
 		static GameObject CloneTree(GameObject source, Dictionary<object, object> map)
@@ -104,20 +104,7 @@ namespace UnityEngine
 		static object Remap(object value, Dictionary<object, object> map)
 		{
 			object mapped;
-			if (value != null && map.TryGetValue(value, out mapped)) return mapped;
-			if (value is Array)
-			{
-				var array = (Array)((Array)value).Clone();
-				for (int i = 0; i < array.Length; i++) array.SetValue(Remap(array.GetValue(i), map), i);
-				return array;
-			}
-			if (value is IList && value.GetType().IsGenericType)
-			{
-				var list = (IList)Activator.CreateInstance(value.GetType());
-				foreach (object item in (IList)value) list.Add(Remap(item, map));
-				return list;
-			}
-			return value;
+			return value != null && map.TryGetValue(value, out mapped) ? mapped : value;
 		}
 
 		public static void Destroy(Object obj)
@@ -141,8 +128,7 @@ namespace UnityEngine
 		/// <summary>Keeps the object when the host loads a new scene (Host.Clear).</summary>
 		public static void DontDestroyOnLoad(Object target)
 		{
-			GameObject go = target as GameObject ?? ((Component)target).gameObject;
-			go.m_Kept = true;
+			((GameObject)target).m_Kept = true;
 		}
 	}
 
@@ -153,7 +139,6 @@ namespace UnityEngine
 		internal bool m_Kept;
 		readonly Transform m_Transform;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -506,7 +491,7 @@ namespace UnityEngine
 		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 	}
 
-	public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
+	public enum CameraClearFlags { Skybox, Depth }
 
 	public class Camera : Behaviour
 	{
@@ -534,7 +519,7 @@ namespace UnityEngine
 
 	public class MeshFilter : Component { public Mesh mesh; }
 
-	public enum LogType { Error, Assert, Warning, Log, Exception }
+	public enum LogType { Error, Warning, Log }
 
 	public static class Debug
 	{
@@ -549,7 +534,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, OSXWebPlayer, WindowsWebPlayer, WindowsEditor, IPhonePlayer, Android }
+	public enum RuntimePlatform { OSXPlayer, OSXWebPlayer, WindowsWebPlayer, IPhonePlayer, Android }
 
 	public static class Application
 	{

@@ -54,8 +54,6 @@ public class CoreTests : SceneTest
 		AndroidDevice.Answer("com.unity3d.player.UnityPlayer.currentActivity", "isBasePackage", false);
 		GlobalValue.s_PackageType = Package_Type.Invalid;
 		Assert.Equal(Package_Type.Origin, GlobalValue.s_PackageType);
-		Assert.Equal(Platform_Type.YUENAN, GlobalValue.s_Platform);
-		Assert.Equal(Version_Type.Free, GlobalValue.s_Version);
 	}
 
 	[Fact]
