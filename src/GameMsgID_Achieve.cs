@@ -1,5 +1,4 @@
 public enum GameMsgID_Achieve : ushort
 {
-    MSG_GetAchieveList = 5889,
-    MSG_GetAchieveReward,
+    MSG_GetAchieveReward = 5890,
 }
