@@ -3,7 +3,8 @@ using System.Collections.Generic;
 public delegate void NetMsgProcessor(GameMsgBase msg);
 
 /// <summary>
-/// Hands each message from the server to every processor registered for its id.
+/// Hands each message from the server to every processor registered for its id. A processor whose
+/// behaviour has been destroyed is dropped.
 /// </summary>
 public class NetObserver
 {
@@ -21,7 +22,18 @@ public class NetObserver
         NetMsgProcessor processors;
         if (s_Processors.TryGetValue(msg.m_nMsgID, out processors))
         {
-            processors(msg);
+            foreach (NetMsgProcessor processor in processors.GetInvocationList())
+            {
+                UnityEngine.Object owner = processor.Target as UnityEngine.Object;
+                if (owner is object && owner == null)
+                {
+                    s_Processors[msg.m_nMsgID] -= processor;
+                }
+                else
+                {
+                    processor(msg);
+                }
+            }
         }
     }
 }

@@ -257,5 +257,15 @@ public class WorldTests : SceneTest
 		Assert.False(MsgWaitControl.IsWaiting);
 		m_Wnd.gameObject.SendMessage("getUCVIPInfoFromUC", "UCNetError");
 		Assert.Equal("Could not reach the platform. Please try again later.", m_Tips.text);
+
+		Host.Clear();
+		var scene = new GameObject("Scene");
+		scene.SetActive(false);
+		Fill(Window<WorldUI_Control>(scene, UIFlag.UI_World));
+		scene.SetActive(true);
+		Show();
+		AndroidDevice.Calls.Clear();
+		NetObserver.OnNetMsg(new GameMsg_S2C_NearbyPlayers());
+		Assert.Single(AndroidDevice.Calls, c => c.Method == "getUserLBS");
 	}
 }
