@@ -171,7 +171,7 @@ public class GlobalFunc
         }
         else
         {
-            return new Color(255, 255, 255);
+            return new Color(1, 1, 1);
         }
 	}
     public static Color GetColorHelp(float fr, float fg, float fb, float fbr, float fbg, float fbb)
@@ -463,8 +463,10 @@ public class GlobalFunc
 #else
 		using (AndroidJavaClass jc = new AndroidJavaClass("android.os.Environment"))
 		{
-			var jo = jc.CallStatic<AndroidJavaObject>("getExternalStorageDirectory");
-			return jo.Call<string>("toString");
+			using (var jo = jc.CallStatic<AndroidJavaObject>("getExternalStorageDirectory"))
+			{
+				return jo.Call<string>("toString");
+			}
 		}
 #endif
 	}

@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.Collections;
+using System.Globalization;
 using System.Text;
 using System.Text.RegularExpressions;
 
@@ -851,8 +852,8 @@ public class WorldUI_Control : UIWnd
 			nearbyPlayerStr.Append(nearbyPlayer.m_strRoleName + ",");
 			nearbyPlayerStr.Append((nearbyPlayer.m_nSex == 1)? "0," : "1,");
 			nearbyPlayerStr.Append(nearbyPlayer.m_nRoleID + ",");
-			nearbyPlayerStr.Append(nearbyPlayer.m_fX + ",");
-			nearbyPlayerStr.Append(nearbyPlayer.m_fY + "#");
+			nearbyPlayerStr.Append(nearbyPlayer.m_fX.ToString(CultureInfo.InvariantCulture) + ",");
+			nearbyPlayerStr.Append(nearbyPlayer.m_fY.ToString(CultureInfo.InvariantCulture) + "#");
 		}
 		
 		string userStr ="";
@@ -866,7 +867,7 @@ public class WorldUI_Control : UIWnd
 			roleName = tmp.RoleName + ",";
 			roleGender = (tmp.IsBoy) ? "0," : "1,";
 			roleId = tmp.RoleID + ",";
-			userStr = roleName + roleGender + roleId + FriendData.m_OwnPlayerPostion.x + "," + FriendData.m_OwnPlayerPostion.y + "#";
+			userStr = roleName + roleGender + roleId + FriendData.m_OwnPlayerPostion.x.ToString(CultureInfo.InvariantCulture) + "," + FriendData.m_OwnPlayerPostion.y.ToString(CultureInfo.InvariantCulture) + "#";
 			using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 			{
 				using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))

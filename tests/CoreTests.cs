@@ -102,7 +102,7 @@ public class CoreTests : SceneTest
 		Assert.True(GlobalFunc.InUnequipType(ItemCloth_Type.ItemCloth_Type_Socks));
 		Color gold = GlobalFunc.GetColor(5);
 		Assert.Equal(new[] { 1f, 254 / 255f, 167 / 255f, 1f }, new[] { gold.r, gold.g, gold.b, gold.a });
-		Assert.Equal(255f, GlobalFunc.GetColor(1).r);
+		Assert.Equal(1f, GlobalFunc.GetColor(1).r);
 	}
 
 	[Fact]
