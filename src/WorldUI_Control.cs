@@ -533,7 +533,7 @@ public class WorldUI_Control : UIWnd
 		{
 			ActCenWndParam param = new ActCenWndParam();
 			param.m_UiId = UIID;
-			param.m_ActType = 9; // 0x0009 在线奖励
+			param.m_ActType = (int)ActivityType.Activity_OnLineTime; // 在线奖励
 			UIMgr.ShowUISync(UIFlag.UI_ActivityCenter, param);
 		}
 	}
@@ -812,11 +812,11 @@ public class WorldUI_Control : UIWnd
 
 	void OnClickEnterLBS()
 	{		
-		// Setting 2 nonzero opens the nearby list, and 0 shows the disabled tip. If the key is
+		// A nonzero LBS setting opens the nearby list, and 0 shows the disabled tip. If the key is
 		// absent, the click does nothing.
-		if (PlayerSetting.m_SomePlayerSetting.ContainsKey(2))
+		if (PlayerSetting.m_SomePlayerSetting.ContainsKey((byte)GameSettingType.LBS))
 		{
-			if (PlayerSetting.m_SomePlayerSetting[2] != 0)
+			if (PlayerSetting.m_SomePlayerSetting[(byte)GameSettingType.LBS] != 0)
 			{
 				UIMgr.ShowUISync(UIFlag.UI_Friend, FriendType.NearPlayerList);
 			}
