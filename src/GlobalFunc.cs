@@ -340,7 +340,7 @@ public class GlobalFunc
 
     public static System.DateTime GetDateTimeByInt32From1970(int nConvertTime)
     {
-        TimeSpan ts = new TimeSpan(0, 0, (int)nConvertTime);//利用秒数创建一个TimeSpan实例
+        TimeSpan ts = new TimeSpan(0, 0, nConvertTime);//利用秒数创建一个TimeSpan实例
         DateTime dt = System.Convert.ToDateTime("1970-1-1 8:00:00");//找出1970年1月1日对应的DateTime实例
         DateTime dtNew = dt + ts;//调用重载后的运算符
         return dtNew;
@@ -440,8 +440,7 @@ public class GlobalFunc
 
     public static Phone_OS GetPhoneOS()
     {
-        Phone_OS os = Phone_OS.Android;
-        return os;
+        return Phone_OS.Android;
     }
 
 	public static string GetStorageDir()
@@ -615,9 +614,7 @@ public class GlobalFunc
     // 截屏保存目录 相对路径
     public static string GetCaptureRelativeDir()
     {
-        string dstCaptureDir = "lwscreenshot/";
-
-        return dstCaptureDir;
+        return "lwscreenshot/";
     }
 
     public static string GetCaptureAbsoluteDir()

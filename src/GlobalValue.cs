@@ -206,28 +206,19 @@ public class GlobalValue
         }
     }
 
-    /// <summary>
-    /// The first assignment is always overwritten, so this always returns YUENAN.
-    /// </summary>
     public static Platform_Type s_Platform
     {
         get
         {
-            Platform_Type platForm = Platform_Type.Internal;
-            platForm = Platform_Type.YUENAN;
-            return platForm;
+            return Platform_Type.YUENAN;
         }
     }
 
-    /// <summary>
-    /// Always Free; there is no other branch.
-    /// </summary>
     public static Version_Type s_Version
     {
         get
         {
-            Version_Type version = Version_Type.Free;
-            return version;
+            return Version_Type.Free;
         }
     }
 };

@@ -7,7 +7,6 @@ public enum Package_Type
 
 public enum Platform_Type
 {
-    Internal,
     YUENAN,
     WL91,
     BAIDU,

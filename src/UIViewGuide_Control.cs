@@ -69,8 +69,7 @@ public class ViewItemList : MonoBehaviour
             ViewGuideItem item = OccupyItem();
             if (item != null)
             {
-                SongMode songMode = (SongMode)(itemList[i]);
-                item.Init(songMode);
+                item.Init(itemList[i]);
             }
         }
         itemList.Clear();
